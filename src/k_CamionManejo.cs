@@ -34,7 +34,7 @@ public class k_CamionManejo : MonoBehaviour
 				pano.text = PlayerPrefs.GetString ("yazi") ;
 			}
 			else {
-				pano.text = PlayerPrefs.GetString ("Baba Yorgun") ;
+				pano.text = "Baba Yorgun" ;
 			}
 		}
 		else {

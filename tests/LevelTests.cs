@@ -105,12 +105,13 @@ public class LevelTests
 	}
 
 	[Theory]
-	[InlineData("eng", "")]
-	[InlineData("tr", "Merhaba")]
-	public void DashboardText(string dil, string text)
+	[InlineData("eng", "Merhaba", "")]
+	[InlineData("tr", "Merhaba", "Merhaba")]
+	[InlineData("tr", "", "Baba Yorgun")]
+	public void DashboardText(string dil, string yazi, string text)
 	{
 		PlayerPrefs.SetString("dil", dil);
-		PlayerPrefs.SetString("yazi", "Merhaba");
+		PlayerPrefs.SetString("yazi", yazi);
 		Assert.Equal(text, new Level().truck.pano.text);
 	}
 
