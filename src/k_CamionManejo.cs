@@ -58,28 +58,28 @@ public class k_CamionManejo : MonoBehaviour
 
 		if (!(palancaCambios.palancaReversa)) {
 			// Torque falls as the ratio grows, e.g. 800 / 4 at full pedal times 12 gives 2400.
-			backLeftWheel.motorTorque = (float)(((EngineTorque / GearRatio [CurrentGear]) * pedalAcelerador.forward) * 12) ;
-			backRightWheel.motorTorque = (float)(((EngineTorque / GearRatio [CurrentGear]) * pedalAcelerador.forward) * 12) ;
-			FrontLeftWheel.motorTorque = (float)(((EngineTorque / GearRatio [CurrentGear]) * pedalAcelerador.forward) * 12) ;
-			FrontRightWheel.motorTorque = (float)(((EngineTorque / GearRatio [CurrentGear]) * pedalAcelerador.forward) * 12) ;
+			backLeftWheel.motorTorque = ((EngineTorque / GearRatio [CurrentGear]) * pedalAcelerador.forward) * 12 ;
+			backRightWheel.motorTorque = ((EngineTorque / GearRatio [CurrentGear]) * pedalAcelerador.forward) * 12 ;
+			FrontLeftWheel.motorTorque = ((EngineTorque / GearRatio [CurrentGear]) * pedalAcelerador.forward) * 12 ;
+			FrontRightWheel.motorTorque = ((EngineTorque / GearRatio [CurrentGear]) * pedalAcelerador.forward) * 12 ;
 			// Above the forward speed limit all drive torque is cut, so speed hovers near it.
 			if (!((GetComponent<Rigidbody>().velocity.magnitude <= MaxSpeedFwd))) {
-				backRightWheel.motorTorque = (float)0 ;
-				backLeftWheel.motorTorque = (float)0 ;
-				FrontLeftWheel.motorTorque = (float)0 ;
-				FrontRightWheel.motorTorque = (float)0 ;
+				backRightWheel.motorTorque = 0 ;
+				backLeftWheel.motorTorque = 0 ;
+				FrontLeftWheel.motorTorque = 0 ;
+				FrontRightWheel.motorTorque = 0 ;
 			}
 		}
 		if (palancaCambios.palancaReversa) {
-			backLeftWheel.motorTorque = (float)(((EngineTorque / GearRatio [CurrentGear]) * pedalAcelerador.forward) * -8) ;
-			backRightWheel.motorTorque = (float)(((EngineTorque / GearRatio [CurrentGear]) * pedalAcelerador.forward) * -8) ;
-			FrontLeftWheel.motorTorque = (float)(((EngineTorque / GearRatio [CurrentGear]) * pedalAcelerador.forward) * -8) ;
-			FrontRightWheel.motorTorque = (float)(((EngineTorque / GearRatio [CurrentGear]) * pedalAcelerador.forward) * -8) ;
+			backLeftWheel.motorTorque = ((EngineTorque / GearRatio [CurrentGear]) * pedalAcelerador.forward) * -8 ;
+			backRightWheel.motorTorque = ((EngineTorque / GearRatio [CurrentGear]) * pedalAcelerador.forward) * -8 ;
+			FrontLeftWheel.motorTorque = ((EngineTorque / GearRatio [CurrentGear]) * pedalAcelerador.forward) * -8 ;
+			FrontRightWheel.motorTorque = ((EngineTorque / GearRatio [CurrentGear]) * pedalAcelerador.forward) * -8 ;
 			if (!((GetComponent<Rigidbody>().velocity.magnitude <= MaxSpeedRev))) {
-				backRightWheel.motorTorque = (float)0 ;
-				backLeftWheel.motorTorque = (float)0 ;
-				FrontLeftWheel.motorTorque = (float)0 ;
-				FrontRightWheel.motorTorque = (float)0 ;
+				backRightWheel.motorTorque = 0 ;
+				backLeftWheel.motorTorque = 0 ;
+				FrontLeftWheel.motorTorque = 0 ;
+				FrontRightWheel.motorTorque = 0 ;
 			}
 		}
 		FrontLeftWheel.brakeTorque = BrakeTorque * pedalFreno.brake ;
