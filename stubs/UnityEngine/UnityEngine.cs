@@ -130,4 +130,3 @@ namespace UnityEngine
 namespace UnityEngine.SceneManagement { class SceneManager { } }
 namespace UnityEngine.EventSystems { class EventSystem { } }
 namespace UnityEngine.UI { class Text { } }
-namespace Boo.Lang { class Builtins { } }
