@@ -13,13 +13,11 @@ public class z_sonraki : MonoBehaviour
 		// Other platforms never react.
 		if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
 		{
-			int num = 0;
-			Touch[] array = Input.touches;
-			for (int length = array.Length; num < length; num++)
+			foreach (Touch touch in Input.touches)
 			{
 				// Only touches that begin this frame over the texture count, so held or dragged
 				// fingers never reload.
-				if (base.GetComponent<GUITexture>().HitTest(array[num].position) && array[num].phase == TouchPhase.Began)
+				if (GetComponent<GUITexture>().HitTest(touch.position) && touch.phase == TouchPhase.Began)
 				{
 					Application.LoadLevel("anasayfa");
 				}
